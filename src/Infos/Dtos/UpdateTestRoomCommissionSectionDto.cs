@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace Zalvotia.Ics.TestRoomGalsario.Infos.Dtos;
+
+/// <summary>
+/// Update payload for a section. It carries no Id, because the Id is passed separately to
+/// UpdateAsync.
+/// </summary>
+[Serializable]
+public class UpdateTestRoomCommissionSectionDto
+{
+    public string Name { get; set; }
+
+    public string Code { get; set; }
+
+    public int OrderNum { get; set; }
+
+    public string Remark { get; set; }
+}
