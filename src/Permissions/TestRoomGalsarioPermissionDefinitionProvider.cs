@@ -98,7 +98,7 @@ public class TestRoomGalsarioPermissionDefinitionProvider : PermissionDefinition
             // gated.
             var r = permissionSetting.AddChild(TestRoomGalsarioPermissions.SettingUi.Default, L("Permission:TestRoomGalsario"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both);
 
-            r.AddChild(TestRoomGalsarioPermissions.SettingUi.Default, L("Permission:SettingShowBlendRecord"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both).StateCheckers.Add(stateChecker);
+            r.AddChild(TestRoomGalsarioPermissions.SettingUi.ShowBlendRecord, L("Permission:SettingShowBlendRecord"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both).StateCheckers.Add(stateChecker);
             r.AddChild(TestRoomGalsarioPermissions.SettingUi.ShowBlendRecordCement, L("Permission:SettingShowBlendRecordCement"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both).StateCheckers.Add(stateChecker);
         }
     }

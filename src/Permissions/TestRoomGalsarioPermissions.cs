@@ -57,6 +57,7 @@ public class TestRoomGalsarioPermissions
         /// module's group.
         /// </summary>
         public const string Default = SettingUiPermissions.Ics + ".TestRoomCommission";
+        public const string ShowBlendRecord = Default + ".ShowBlendRecord";
         public const string ShowBlendRecordCement = Default + ".ShowBlendRecordCement";
 
     }
