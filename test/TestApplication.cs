@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -8,15 +10,22 @@ using Volo.Abp.Modularity;
 namespace Zalvotia.Ics.TestRoomGalsario;
 
 /// <summary>
-/// Starts an ABP application on the given module, with the module's feature on or at its default.
+/// Starts an ABP application on the given module, with the module's feature on or at its default,
+/// and a SQLite database and a file folder of its own.
 /// </summary>
 public static class TestApplication
 {
-    public static async Task<IAbpApplicationWithInternalServiceProvider> StartAsync<TModule>(bool enableModule, Dictionary<string, string> settings = null)
+    public static async Task<IAbpApplicationWithInternalServiceProvider> StartAsync<TModule>(bool enableModule)
         where TModule : IAbpModule
     {
-        settings ??= new Dictionary<string, string>();
-        settings["Abp:Telemetry:IsEnabled"] = "false";
+        var folder = Path.Combine(Path.GetTempPath(), "TestRoomGalsario.Tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        var settings = new Dictionary<string, string>
+        {
+            ["Abp:Telemetry:IsEnabled"] = "false",
+            ["ConnectionStrings:Default"] = "Data Source=" + Path.Combine(folder, "test.db"),
+            ["TestRoomGalsario:FileRoot"] = Path.Combine(folder, "files")
+        };
         if (enableModule)
         {
             settings["Features:Ics.TestRoomGalsario.EnableModule"] = "true";
