@@ -19,9 +19,9 @@ public class HostTests
 
     private static HttpClient StartHost(bool enableModule)
     {
-        var folder = Path.Combine(Path.GetTempPath(), "TestRoomGalsario.Tests", Guid.NewGuid().ToString("N"));
+        var folder = TestApplication.NewFolder();
         return new WebApplicationFactory<Program>().WithWebHostBuilder(host => host
-            .UseSetting("ConnectionStrings:Default", "Data Source=" + folder + ".db")
+            .UseSetting("ConnectionStrings:Default", "Data Source=" + Path.Combine(folder, "test.db"))
             .UseSetting("TestRoomGalsario:FileRoot", folder)
             .UseSetting("Features:Ics.TestRoomGalsario.EnableModule", enableModule.ToString()))
             .CreateClient();

@@ -18,8 +18,7 @@ public static class TestApplication
     public static async Task<IAbpApplicationWithInternalServiceProvider> StartAsync<TModule>(bool enableModule)
         where TModule : IAbpModule
     {
-        var folder = Path.Combine(Path.GetTempPath(), "TestRoomGalsario.Tests", Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
+        var folder = NewFolder();
         var settings = new Dictionary<string, string>
         {
             ["Abp:Telemetry:IsEnabled"] = "false",
@@ -35,5 +34,10 @@ public static class TestApplication
             options.Services.ReplaceConfiguration(new ConfigurationBuilder().AddInMemoryCollection(settings).Build()));
         await application.InitializeAsync();
         return application;
+    }
+
+    public static string NewFolder()
+    {
+        return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "TestRoomGalsario.Tests", Guid.NewGuid().ToString("N"))).FullName;
     }
 }
