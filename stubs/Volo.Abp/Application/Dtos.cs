@@ -44,11 +44,7 @@ public class PagedAndSortedResultRequestDto
 [Serializable]
 public class ListResultDto<T>
 {
-    public IReadOnlyList<T> Items { get; set; } = new List<T>();
-
-    public ListResultDto()
-    {
-    }
+    public IReadOnlyList<T> Items { get; set; }
 
     public ListResultDto(IReadOnlyList<T> items)
     {
@@ -63,10 +59,6 @@ public class ListResultDto<T>
 public class PagedResultDto<T> : ListResultDto<T>
 {
     public long TotalCount { get; set; }
-
-    public PagedResultDto()
-    {
-    }
 
     public PagedResultDto(long totalCount, IReadOnlyList<T> items) : base(items)
     {
