@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Zalvotia.Ics.SettingUi.Permissions;
+using Zalvotia.Ics.TestRoomGalsario.Features;
 using Zalvotia.Ics.TestRoomGalsario.Localization;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Authorization.Permissions;
@@ -50,7 +51,7 @@ public class TestRoomGalsarioPermissionDefinitionProvider : PermissionDefinition
         {
             // One instance is shared by all permissions; it holds only the feature name, so
             // sharing is harmless.
-            var stateChecker = new TestRoomGalsarioEnableSimpleStateChecker("Ics.TestRoomGalsario.EnableModule");
+            var stateChecker = new TestRoomGalsarioEnableSimpleStateChecker(TestRoomGalsarioFeatures.EnableModule);
             // Includes children, so Create, Update and Delete are gated along with their parents.
             foreach (var item in currentPermissionGroup.GetPermissionsWithChildren())
             {
@@ -65,41 +66,41 @@ public class TestRoomGalsarioPermissionDefinitionProvider : PermissionDefinition
     {
         // The group name must stay equal to the one PostDefine looks up, or the feature gate
         // silently drops away.
-        var myGroup = context.AddGroup(TestRoomGalsarioPermissions.GroupName, L("Permission:TestRoomGalsario"));
-        var permission1 = myGroup.AddPermission(TestRoomCommission.Default, L("Permission:TestRoomCommission"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both);
-        permission1.AddChild(TestRoomCommission.Create, L("Permission:Create"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission1.AddChild(TestRoomCommission.Update, L("Permission:Update"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission1.AddChild(TestRoomCommission.Delete, L("Permission:Delete"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
+        var group = context.AddGroup(TestRoomGalsarioPermissions.GroupName, L("Permission:TestRoomGalsario"));
+        var commissionPermission = group.AddPermission(TestRoomCommission.Default, L("Permission:TestRoomCommission"), MultiTenancySides.Both);
+        commissionPermission.AddChild(TestRoomCommission.Create, L("Permission:Create"), MultiTenancySides.Both);
+        commissionPermission.AddChild(TestRoomCommission.Update, L("Permission:Update"), MultiTenancySides.Both);
+        commissionPermission.AddChild(TestRoomCommission.Delete, L("Permission:Delete"), MultiTenancySides.Both);
 
-        var permission2 = myGroup.AddPermission(TestRoomCommissionTestItem.Default, L("Permission:TestRoomCommissionTestItem"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both);
-        permission2.AddChild(TestRoomCommissionTestItem.Create, L("Permission:Create"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission2.AddChild(TestRoomCommissionTestItem.Update, L("Permission:Update"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission2.AddChild(TestRoomCommissionTestItem.Delete, L("Permission:Delete"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
+        var testItemPermission = group.AddPermission(TestRoomCommissionTestItem.Default, L("Permission:TestRoomCommissionTestItem"), MultiTenancySides.Both);
+        testItemPermission.AddChild(TestRoomCommissionTestItem.Create, L("Permission:Create"), MultiTenancySides.Both);
+        testItemPermission.AddChild(TestRoomCommissionTestItem.Update, L("Permission:Update"), MultiTenancySides.Both);
+        testItemPermission.AddChild(TestRoomCommissionTestItem.Delete, L("Permission:Delete"), MultiTenancySides.Both);
 
 
-        var permission4 = myGroup.AddPermission(TestRoomCommissionSection.Default, L("Permission:TestRoomCommissionSection"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both);
-        permission4.AddChild(TestRoomCommissionSection.Create, L("Permission:Create"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission4.AddChild(TestRoomCommissionSection.Update, L("Permission:Update"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission4.AddChild(TestRoomCommissionSection.Delete, L("Permission:Delete"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
+        var sectionPermission = group.AddPermission(TestRoomCommissionSection.Default, L("Permission:TestRoomCommissionSection"), MultiTenancySides.Both);
+        sectionPermission.AddChild(TestRoomCommissionSection.Create, L("Permission:Create"), MultiTenancySides.Both);
+        sectionPermission.AddChild(TestRoomCommissionSection.Update, L("Permission:Update"), MultiTenancySides.Both);
+        sectionPermission.AddChild(TestRoomCommissionSection.Delete, L("Permission:Delete"), MultiTenancySides.Both);
 
-        var permission5 = myGroup.AddPermission(TestRoomCommissionContract.Default, L("Permission:TestRoomCommissionContract"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both);
-        permission5.AddChild(TestRoomCommissionContract.Create, L("Permission:Create"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission5.AddChild(TestRoomCommissionContract.Update, L("Permission:Update"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
-        permission5.AddChild(TestRoomCommissionContract.Delete, L("Permission:Delete"), MultiTenancySides.Both | MultiTenancySides.Host | MultiTenancySides.Tenant);
+        var contractPermission = group.AddPermission(TestRoomCommissionContract.Default, L("Permission:TestRoomCommissionContract"), MultiTenancySides.Both);
+        contractPermission.AddChild(TestRoomCommissionContract.Create, L("Permission:Create"), MultiTenancySides.Both);
+        contractPermission.AddChild(TestRoomCommissionContract.Update, L("Permission:Update"), MultiTenancySides.Both);
+        contractPermission.AddChild(TestRoomCommissionContract.Delete, L("Permission:Delete"), MultiTenancySides.Both);
 
         // Setting permissions are added only when the SettingUi provider has already defined its
         // Ics permission; otherwise this block is skipped.
         var permissionSetting = context.GetPermissionOrNull(SettingUiPermissions.Ics);
         if (permissionSetting is not null)
         {
-            var stateChecker = new TestRoomGalsarioEnableSimpleStateChecker("Ics.TestRoomGalsario.EnableModule");
+            var stateChecker = new TestRoomGalsarioEnableSimpleStateChecker(TestRoomGalsarioFeatures.EnableModule);
 
             // This parent gets no state checker of its own here; only the two children below are
             // gated.
-            var r = permissionSetting.AddChild(TestRoomGalsarioPermissions.SettingUi.Default, L("Permission:TestRoomGalsario"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both);
+            var moduleSettingPermission = permissionSetting.AddChild(TestRoomGalsarioPermissions.SettingUi.Default, L("Permission:TestRoomGalsario"), MultiTenancySides.Both);
 
-            r.AddChild(TestRoomGalsarioPermissions.SettingUi.ShowBlendRecord, L("Permission:SettingShowBlendRecord"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both).StateCheckers.Add(stateChecker);
-            r.AddChild(TestRoomGalsarioPermissions.SettingUi.ShowBlendRecordCement, L("Permission:SettingShowBlendRecordCement"), MultiTenancySides.Host | MultiTenancySides.Tenant | MultiTenancySides.Both).StateCheckers.Add(stateChecker);
+            moduleSettingPermission.AddChild(TestRoomGalsarioPermissions.SettingUi.ShowBlendRecord, L("Permission:SettingShowBlendRecord"), MultiTenancySides.Both).StateCheckers.Add(stateChecker);
+            moduleSettingPermission.AddChild(TestRoomGalsarioPermissions.SettingUi.ShowBlendRecordCement, L("Permission:SettingShowBlendRecordCement"), MultiTenancySides.Both).StateCheckers.Add(stateChecker);
         }
     }
 
