@@ -59,7 +59,7 @@ public class SyncCommissionUploadDto
     /// An array, not a list. A request with no samples can arrive as null or as an empty array, so
     /// readers should handle both.
     /// </summary>
-    public Sampleinfolist[] SampleInfoList { get; set; }
+    public SampleInfoListItem[] SampleInfoList { get; set; }
 
     public string SectionKey { get; set; }
 
@@ -87,7 +87,7 @@ public class SyncCommissionUploadDto
     /// One sample. Each sample carries its own test items, so results are grouped per sample and
     /// never at request level.
     /// </summary>
-    public class Sampleinfolist
+    public class SampleInfoListItem
     {
         public string AgeGroup { get; set; }
 
@@ -157,14 +157,14 @@ public class SyncCommissionUploadDto
     {
         public string TestItemName { get; set; }
 
-        public List<testClassificationListItem> TestClassificationList { get; set; }
+        public List<TestClassificationListItem> TestClassificationList { get; set; }
     }
 
     /// <summary>
     /// One result row under a test item. Single, average and representative values and the
     /// judgments are stored as text, exactly as supplied.
     /// </summary>
-    public class testClassificationListItem
+    public class TestClassificationListItem
     {
         public string AttainDesignLevel { get; set; }
 
