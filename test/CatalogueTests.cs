@@ -13,7 +13,7 @@ using Zalvotia.Ics.TestRoomGalsario.Records.Dtos;
 namespace Zalvotia.Ics.TestRoomGalsario;
 
 /// <summary>
-/// J6-J8: contracts, sections and the test-item catalogue, and the feature gate in front of them.
+/// Contracts, sections and the test-item catalogue, and the feature gate in front of them.
 /// </summary>
 public class CatalogueTests
 {

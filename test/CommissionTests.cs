@@ -14,7 +14,7 @@ using Zalvotia.Ics.TestRoomGalsario.Records.Dtos;
 namespace Zalvotia.Ics.TestRoomGalsario;
 
 /// <summary>
-/// J9-J12: commissions with their tree, the report, the template and numbers, and stored files.
+/// Commissions with their tree, the report, the template and numbers, and stored files.
 /// Reads go through a new scope, so that they come from the database.
 /// </summary>
 public class CommissionTests

@@ -23,7 +23,7 @@ public class SettingUiTestModule : AbpModule
 }
 
 /// <summary>
-/// J1-J5: the module starts, and its feature, permissions, name lists and texts are defined.
+/// The module starts, and its feature, permissions, name lists and texts are defined.
 /// </summary>
 public class DefinitionTests
 {

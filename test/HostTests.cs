@@ -11,7 +11,7 @@ using Zalvotia.Ics.TestRoomGalsario.Infos.Dtos;
 namespace Zalvotia.Ics.TestRoomGalsario;
 
 /// <summary>
-/// J13: the web host serves the module's services, and refuses them while the feature is off.
+/// The web host serves the module's services, and refuses them while the feature is off.
 /// </summary>
 public class HostTests
 {
